@@ -1,0 +1,43 @@
+using Soomla.Store;
+using System;
+using System.Collections;
+using UnityEngine;
+using UnityEngine.UI;
+
+public class Buy3500Gemas : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+        this.StartCoroutine(this.getItemDescription(SoomlaStoreAssets.PACK_3500_GEMAS.ID));
+    }
+
+    /// <summary>
+    /// Writes the store's price text into the first child's Text; a null or blank price leaves the
+    /// existing text.
+    /// </summary>
+    private IEnumerator getItemDescription(string itemID) {
+        Debug.Log("Fetching soomla item with id = " + itemID);
+        // The casts throw unless the item is a currency pack bought through the market.
+        VirtualCurrencyPack vi = (VirtualCurrencyPack)StoreInfo.GetItemByItemId(itemID);
+        PurchaseWithMarket pwm = (PurchaseWithMarket)vi.PurchaseType;
+        Debug.Log("##########Title: " + pwm.MarketItem.MarketTitle);
+        Debug.Log("##########Desc: " + pwm.MarketItem.MarketDescription);
+        Debug.Log("##########Price: " + pwm.MarketItem.MarketPriceAndCurrency);
+        string price = pwm.MarketItem.MarketPriceAndCurrency;
+
+        if ((price != null) && !(price.Trim() == string.Empty)) {
+            Debug.Log("## Starting " + itemID + "... Price: " + price);
+            this.gameObject.transform.GetChild(0).GetComponent<Text>().text = price;
+        } else {
+            Debug.Log("## empty MarketItem");
+        }
+        // All the work runs before this yield; it only makes the method a coroutine.
+        yield return null;
+    }
+
+    public void OnMouseDown() {
+        Debug.Log("Will buy 3500 gems...");
+        StoreInventory.BuyItem(SoomlaStoreAssets.PACK_3500_GEMAS.ID);
+    }
+
+}

@@ -1,0 +1,45 @@
+using UnityEngine;
+using Soomla.Store;
+using UnityEngine.UI;
+using System.Collections;
+
+public class Buy8000Gemas : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+		StartCoroutine(getItemDescription(SoomlaStoreAssets.PACK_8000_GEMAS.ID));
+	}
+
+	/// <summary>
+	/// All the work happens before the single yield, so it finishes inside the StartCoroutine call
+	/// made from Start.
+	/// </summary>
+	IEnumerator getItemDescription(string itemID)
+	{
+		Debug.Log("Fetching soomla item with id = " + itemID);
+
+		// Both casts throw unless the item is a VirtualCurrencyPack sold through
+		// PurchaseWithMarket.
+		VirtualCurrencyPack _item = (VirtualCurrencyPack) StoreInfo.GetItemByItemId(itemID);
+		Debug.Log("##########Title: " + ((PurchaseWithMarket) _item.PurchaseType).MarketItem.MarketTitle);
+		Debug.Log("##########Desc: " + ((PurchaseWithMarket) _item.PurchaseType).MarketItem.MarketDescription);
+		Debug.Log("##########Price: " + ((PurchaseWithMarket) _item.PurchaseType).MarketItem.MarketPriceAndCurrency);
+
+		var price = ((PurchaseWithMarket) _item.PurchaseType).MarketItem.MarketPriceAndCurrency ;
+
+		// A blank price keeps the current label text.
+		if (price != null && price.Trim()!=string.Empty) {
+			Debug.Log ("## Starting " + itemID + "... Price: " +price);
+			gameObject.transform.GetChild (0).GetComponent<Text> ().text = price;
+		} else {
+			Debug.Log ("## empty MarketItem");
+		}
+
+		yield return null;
+	}
+
+	public void OnMouseDown() {
+		Debug.Log ("Will buy 8000 gems...");
+		StoreInventory.BuyItem(SoomlaStoreAssets.PACK_8000_GEMAS.ID);
+	}
+}

@@ -1,0 +1,44 @@
+using UnityEngine;
+using Soomla.Store;
+using UnityEngine.UI;
+using System.Collections;
+
+/// <summary>
+/// Each pack button repeats this class and changes only the pack ID and the log text.
+/// </summary>
+public class Buy800Gemas : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+		StartCoroutine(getItemDescription(SoomlaStoreAssets.PACK_800_GEMAS.ID));
+	}
+
+	IEnumerator getItemDescription(string itemID)
+	{
+		Debug.Log("Fetching soomla item with id = " + itemID);
+
+		// Both casts throw unless the item is a VirtualCurrencyPack sold through
+		// PurchaseWithMarket.
+		VirtualCurrencyPack _item = (VirtualCurrencyPack) StoreInfo.GetItemByItemId(itemID);
+		Debug.Log("##########Title: " + ((PurchaseWithMarket) _item.PurchaseType).MarketItem.MarketTitle);
+		Debug.Log("##########Desc: " + ((PurchaseWithMarket) _item.PurchaseType).MarketItem.MarketDescription);
+		Debug.Log("##########Price: " + ((PurchaseWithMarket) _item.PurchaseType).MarketItem.MarketPriceAndCurrency);
+
+		var price = ((PurchaseWithMarket) _item.PurchaseType).MarketItem.MarketPriceAndCurrency ;
+
+		if (price != null && price.Trim()!=string.Empty) {
+			Debug.Log ("## Starting " + itemID + "... Price: " +price);
+			// Needs a first child with a Text component.
+			gameObject.transform.GetChild (0).GetComponent<Text> ().text = price;
+		} else {
+			Debug.Log ("## empty MarketItem");
+		}
+
+		yield return null;
+	}
+
+	public void OnMouseDown() {
+		Debug.Log ("Will buy 800 gems...");
+		StoreInventory.BuyItem(SoomlaStoreAssets.PACK_800_GEMAS.ID);
+	}
+}
