@@ -8,7 +8,7 @@ public class Buy1600Gemas : MonoBehaviour {
 
     // Use this for initialization
     void Start () {
-        this.StartCoroutine(this.getItemDescription(SoomlaStoreAssets.PACK_1600_GEMAS.ID));
+        this.StartCoroutine(this.getItemDescription(SoomlaStoreAssets.PACK_1600_GEMAS.ItemId));
     }
 
     /// <summary>
@@ -37,7 +37,7 @@ public class Buy1600Gemas : MonoBehaviour {
 
     public void OnMouseDown() {
         Debug.Log("Will buy 1600 gems...");
-        StoreInventory.BuyItem(SoomlaStoreAssets.PACK_1600_GEMAS.ID);
+        StoreInventory.BuyItem(SoomlaStoreAssets.PACK_1600_GEMAS.ItemId);
     }
 
 }

@@ -8,7 +8,7 @@ public class Buy3500Gemas : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-        this.StartCoroutine(this.getItemDescription(SoomlaStoreAssets.PACK_3500_GEMAS.ID));
+        this.StartCoroutine(this.getItemDescription(SoomlaStoreAssets.PACK_3500_GEMAS.ItemId));
     }
 
     /// <summary>
@@ -37,7 +37,7 @@ public class Buy3500Gemas : MonoBehaviour {
 
     public void OnMouseDown() {
         Debug.Log("Will buy 3500 gems...");
-        StoreInventory.BuyItem(SoomlaStoreAssets.PACK_3500_GEMAS.ID);
+        StoreInventory.BuyItem(SoomlaStoreAssets.PACK_3500_GEMAS.ItemId);
     }
 
 }

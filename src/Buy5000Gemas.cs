@@ -7,7 +7,7 @@ public class Buy5000Gemas : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		StartCoroutine(getItemDescription(SoomlaStoreAssets.PACK_5000_GEMAS.ID));
+		StartCoroutine(getItemDescription(SoomlaStoreAssets.PACK_5000_GEMAS.ItemId));
 	}
 
 	IEnumerator getItemDescription(string itemID)
@@ -37,6 +37,6 @@ public class Buy5000Gemas : MonoBehaviour {
 
 	public void OnMouseDown() {
 		Debug.Log ("Will buy 5000 gems...");
-		StoreInventory.BuyItem(SoomlaStoreAssets.PACK_5000_GEMAS.ID);
+		StoreInventory.BuyItem(SoomlaStoreAssets.PACK_5000_GEMAS.ItemId);
 	}
 }

@@ -7,7 +7,7 @@ public class Buy8000Gemas : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		StartCoroutine(getItemDescription(SoomlaStoreAssets.PACK_8000_GEMAS.ID));
+		StartCoroutine(getItemDescription(SoomlaStoreAssets.PACK_8000_GEMAS.ItemId));
 	}
 
 	/// <summary>
@@ -40,6 +40,6 @@ public class Buy8000Gemas : MonoBehaviour {
 
 	public void OnMouseDown() {
 		Debug.Log ("Will buy 8000 gems...");
-		StoreInventory.BuyItem(SoomlaStoreAssets.PACK_8000_GEMAS.ID);
+		StoreInventory.BuyItem(SoomlaStoreAssets.PACK_8000_GEMAS.ItemId);
 	}
 }

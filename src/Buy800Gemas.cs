@@ -10,7 +10,7 @@ public class Buy800Gemas : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		StartCoroutine(getItemDescription(SoomlaStoreAssets.PACK_800_GEMAS.ID));
+		StartCoroutine(getItemDescription(SoomlaStoreAssets.PACK_800_GEMAS.ItemId));
 	}
 
 	IEnumerator getItemDescription(string itemID)
@@ -39,6 +39,6 @@ public class Buy800Gemas : MonoBehaviour {
 
 	public void OnMouseDown() {
 		Debug.Log ("Will buy 800 gems...");
-		StoreInventory.BuyItem(SoomlaStoreAssets.PACK_800_GEMAS.ID);
+		StoreInventory.BuyItem(SoomlaStoreAssets.PACK_800_GEMAS.ItemId);
 	}
 }

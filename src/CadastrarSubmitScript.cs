@@ -2,7 +2,6 @@ using System;
 using UnityEngine;
 using System.Collections;
 using UnityEngine.UI;
-using Facebook.Unity;
 using Soomla.Store;
 
 public class CadastrarSubmitScript : MonoBehaviour {

@@ -7,7 +7,6 @@ using System.Collections.Generic;
 using GoogleMobileAds;
 using GoogleMobileAds.Api;
 using Soomla.Store;
-using UnityEngine.Networking;
 
 public class CenaAdsManagerScript : IAdMobAd
 {
@@ -186,7 +185,6 @@ public class CenaAdsManagerScript : IAdMobAd
     // Use this for initialization
     void Start()
     {
-        SceneManager.LoadScene("cenaDesafios");
         if (test)
         {
             StartCoroutine(doWinPrize());

@@ -29,9 +29,9 @@ public class TurnSoundOnScript : MonoBehaviour {
 	void OnMouseDown () {
 		if (sr.sprite == enSprite) {
 			Debug.Log ("Turn On");
+			other.enable();
 			AudioListener.volume = slider.value;
 			sr.sprite = dsSprite;
-			other.enable();
 		}
 	}
 }

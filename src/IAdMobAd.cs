@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public abstract class IAdMobAd : MonoBehaviour {
+
+	public abstract void show();
+
+}
