@@ -11,12 +11,12 @@ public class VideosTests {
 		Cena.Reset();
 	}
 
-	static bool Left() {
+	static bool Saiu() {
 		return SceneManager.GetActiveScene().name == "cenaDesafios";
 	}
 
 	[Fact]
-	public void OffersVideosOnlyWhenOneIsReady() {
+	public void OfereceVideosSoComUmPronto() {
 		foreach (var key in new[] { "key", "" }) {
 			Cena.Reset();
 			Cena.Add<AppODealScript>("appodeal").appKey = key;
@@ -27,11 +27,11 @@ public class VideosTests {
 			ask.doAskToShowAds();
 			Assert.Equal(key != "", panel.activeSelf);
 			Engine.Frame();
-			Assert.Equal(key == "", Left());
+			Assert.Equal(key == "", Saiu());
 		}
 	}
 
-	static CenaAdsManagerScript Scene(string key) {
+	static CenaAdsManagerScript Monta(string key) {
 		var ads = Cena.Add<CenaAdsManagerScript>("ads");
 		ads.androidAdMobKey = key;
 		var bt = ads.btWatchNext = Cena.Obj("Canvas/btWatchNext");
@@ -49,13 +49,13 @@ public class VideosTests {
 
 	// One test: the ad SDK's loaded state is static, so the order matters.
 	[Fact]
-	public void ThreeVideosGive30GemsAndEmptyAdUnitLeaves() {
-		Scene("");
-		Assert.True(Cena.RunUntil(Left, 0.6f));
+	public void TresVideosDao30GemasESemUnidadeSai() {
+		Monta("");
+		Assert.True(Cena.RunUntil(Saiu, 0.6f));
 
 		Cena.Reset();
 		SoomlaStore.Initialize(new SoomlaStoreAssets());
-		var ads = Scene("unit");
+		var ads = Monta("unit");
 		var qtd = ads.txtQtdWatched.GetComponent<Text>();
 		Assert.True(Cena.RunUntil(() => qtd.text == "1"));
 		for (int i = 2; i <= 3; i++) {
@@ -66,7 +66,7 @@ public class VideosTests {
 		Assert.True(ads.txtWon.activeSelf);
 		Assert.True(Cena.RunUntil(() => StoreInventory.GetItemBalance(SoomlaStoreAssets.GEMAS_CURRENCY_ITEM_ID) == 30, 1.1f));
 		Engine.Run(2.9f);
-		Assert.False(Left());
-		Assert.True(Cena.RunUntil(Left, 0.2f));
+		Assert.False(Saiu());
+		Assert.True(Cena.RunUntil(Saiu, 0.2f));
 	}
 }

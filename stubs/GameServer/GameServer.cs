@@ -33,9 +33,9 @@ public class GameServer {
 		listener.Close();
 	}
 
-	/// <summary>The gem count of the user with that e-mail or fbid.</summary>
+	/// <summary>The gem count of the user with that e-mail or fbid; 0 for an unknown one.</summary>
 	public int GetGems(string id) {
-		lock (users) return users.Find(u => u.email == id || u.fbid == id).gems;
+		lock (users) return users.Find(u => u.email == id || u.fbid == id)?.gems ?? 0;
 	}
 
 	/// <summary>The avatar that the user with that e-mail or fbid registered with.</summary>
