@@ -96,6 +96,21 @@ public class AccountsTests : IDisposable {
 	}
 
 	[Fact]
+	public void LoginArmazenado() {
+		Cadastrar("Ana", "ana@example.com");
+		Assert.True(Carrega("cenaTutorial"));
+		Cena.Reset();
+		Montar();
+		LoginSubmitScript login = enviar.GetComponent<LoginSubmitScript>();
+		SaveManager.getInstance().storeLoginAndPassword("ana@example.com", "errada");
+		login.doStoredLogin(false);
+		Assert.Equal(Msg(29), Erro());
+		SaveManager.getInstance().storeLoginAndPassword("ana@example.com", SaveManager.getInstance().Md5Sum("segredo"));
+		login.doStoredLogin(false);
+		Assert.True(Carrega("cenaMenu"));
+	}
+
+	[Fact]
 	public void CadastroPeloFacebook() {
 		enviar.GetComponent<CadastrarSubmitScript>().doCadFB("1234", "Ana Maria", "ana@example.com");
 		Assert.True(Carrega("cenaTutorial"));
