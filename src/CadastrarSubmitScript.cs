@@ -115,8 +115,6 @@ public class CadastrarSubmitScript : MonoBehaviour {
 	{
 	    Debug.Log("Cadastrando novo usuário...");
 
-		username = username.Replace(' ', '+');
-
 		Debug.Log("FBID = "+fbid);
 
 		string url = SaveManager.getInstance().getUrlBase() + "game-cadastro.php"
@@ -153,7 +151,6 @@ public class CadastrarSubmitScript : MonoBehaviour {
 
 		password = SaveManager.getInstance().Md5Sum(password);
 
-		username = username.Replace(' ', '+');
 		password = password.Replace(' ','+');
 
 		string url = SaveManager.getInstance().getUrlBase() + "game-cadastro.php"

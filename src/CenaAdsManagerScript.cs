@@ -203,7 +203,11 @@ public class CenaAdsManagerScript : IAdMobAd
         yield return new WaitForSeconds(0.5f);
         if (!rewardBasedVideo.IsLoaded())
         {
+#if UNITY_IOS
+            string adUnitId = iosAdMobKey;
+#else
             string adUnitId = androidAdMobKey;
+#endif
             // Create an empty ad request.
             AdRequest request = new AdRequest.Builder().Build();
 

@@ -21,7 +21,7 @@ public class LoginSubmitScript : MonoBehaviour {
 		if (SaveManager.getInstance().isFacebookAcc()) {
 			url = url + "fbid=" + SaveManager.getInstance().getFBID();
 		} else {
-			url = url + "username=" + SaveManager.getInstance().getLogin() + "&password=" + SaveManager.getInstance().getPass5();
+			url = url + "username=" + WWW.EscapeURL(SaveManager.getInstance().getLogin()) + "&password=" + WWW.EscapeURL(SaveManager.getInstance().getPass5());
 		}
 		Debug.Log ("URL " + url.Split('?')[0]);
 

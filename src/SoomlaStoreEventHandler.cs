@@ -135,7 +135,7 @@ public class SoomlaStoreEventHandler : MonoBehaviour
 		if (SaveManager.getInstance().isFacebookAcc()) {
 			url = url + "fbid=" + SaveManager.getInstance().getFBID() + "&qtd=" + toSpend;
 		} else {
-			url = url + "username=" + SaveManager.getInstance().getLogin() + "&password=" + SaveManager.getInstance().getPass5() + "&qtd=" + toSpend; 
+			url = url + "username=" + WWW.EscapeURL(SaveManager.getInstance().getLogin()) + "&password=" + WWW.EscapeURL(SaveManager.getInstance().getPass5()) + "&qtd=" + toSpend; 
 		}
 		StartCoroutine (spendWEB (url, cb));
 	}
@@ -166,7 +166,7 @@ public class SoomlaStoreEventHandler : MonoBehaviour
 		if (SaveManager.getInstance().isFacebookAcc()) {
 			url = url + "fbid=" + SaveManager.getInstance().getFBID() + "&qtd=" + toEarn;
 		} else {
-			url = url + "username=" + SaveManager.getInstance().getLogin() + "&password=" + SaveManager.getInstance().getPass5() + "&qtd=" + toEarn; 
+			url = url + "username=" + WWW.EscapeURL(SaveManager.getInstance().getLogin()) + "&password=" + WWW.EscapeURL(SaveManager.getInstance().getPass5()) + "&qtd=" + toEarn; 
 		}
 		StartCoroutine (earnGemsWEB (url, cb));
 	}

@@ -79,16 +79,18 @@ public class AccountsTests : IDisposable {
 	public void CadastroPeloFormulario() {
 		Cadastrar("", "ana@example.com");
 		Assert.Equal(Msg(27), Erro());
-		Cadastrar("Ana Maria", "ana@example.com");
+		// A "+" in the e-mail and a space in the name reach the server as they are typed.
+		Cadastrar("Ana Maria", "ana+quiz@example.com");
 		Assert.True(Carrega("cenaTutorial"));
-		Assert.Equal("ana@example.com", SaveManager.getInstance().getLogin());
+		Assert.Equal("ana+quiz@example.com", SaveManager.getInstance().getLogin());
 		Assert.Equal("40847951488f9395f242f30ed27cdc47", SaveManager.getInstance().getPass5());
 		Assert.Equal(200, StoreInventory.GetItemBalance("currency_gemas"));
-		Assert.True(Cena.RunUntil(() => server.GetGems("ana@example.com") == 200));
+		Assert.True(Cena.RunUntil(() => server.GetGems("ana+quiz@example.com") == 200));
+		Assert.Equal("Ana Maria", server.GetName("ana+quiz@example.com"));
 
 		Cena.Reset();
 		Montar();
-		Cadastrar("Ana", "ana@example.com");
+		Cadastrar("Ana", "ana+quiz@example.com");
 		Assert.Equal(Msg(26), Erro());
 		server.Stop();
 		Cadastrar("Bia", "bia@example.com");
@@ -116,6 +118,7 @@ public class AccountsTests : IDisposable {
 		Assert.True(Carrega("cenaTutorial"));
 		Assert.Equal("1234", SaveManager.getInstance().getFBID());
 		Assert.Equal("facebook", SaveManager.getInstance().getAvatar());
+		Assert.Equal("Ana Maria", server.GetName("1234"));
 	}
 
 	[Fact]
@@ -147,16 +150,16 @@ public class AccountsTests : IDisposable {
 
 	[Fact]
 	public void Sair() {
-		Cadastrar("Ana", "ana@example.com");
+		Cadastrar("Ana", "ana+quiz@example.com");
 		Assert.True(Carrega("cenaTutorial"));
-		Assert.True(Cena.RunUntil(() => server.GetGems("ana@example.com") == 200));
+		Assert.True(Cena.RunUntil(() => server.GetGems("ana+quiz@example.com") == 200));
 		SaveManager.getInstance().setCDes("3;GATO");
 		SaveManager.getInstance().addDesafioRespondido();
 		Cena.Add<BoxCollider>("Sair");
 		Cena.Add<ClearUserScript>("Sair");
 		Engine.Click(Cena.Obj("Sair"));
 		Assert.True(Carrega("cenaLogin"));
-		Assert.True(Cena.RunUntil(() => server.GetGems("ana@example.com") == 0));
+		Assert.True(Cena.RunUntil(() => server.GetGems("ana+quiz@example.com") == 0));
 		Assert.Equal(0, StoreInventory.GetItemBalance("currency_gemas"));
 		Assert.Equal("", SaveManager.getInstance().getLogin());
 		Assert.Null(SaveManager.getInstance().getCDes());

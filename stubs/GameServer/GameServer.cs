@@ -10,7 +10,7 @@ using System.Threading;
 public class GameServer {
 
 	class User {
-		public string email, fbid, password, avatar;
+		public string name, email, fbid, password, avatar;
 		public int gems;
 	}
 
@@ -36,6 +36,11 @@ public class GameServer {
 	/// <summary>The gem count of the user with that e-mail or fbid; 0 for an unknown one.</summary>
 	public int GetGems(string id) {
 		lock (users) return users.Find(u => u.email == id || u.fbid == id)?.gems ?? 0;
+	}
+
+	/// <summary>The name that the user with that e-mail or fbid registered with.</summary>
+	public string GetName(string id) {
+		lock (users) return users.Find(u => u.email == id || u.fbid == id).name;
 	}
 
 	/// <summary>The avatar that the user with that e-mail or fbid registered with.</summary>
@@ -65,7 +70,7 @@ public class GameServer {
 			if (string.IsNullOrEmpty(email) || users.Exists(u => u.email == email || fbid != null && u.fbid == fbid)) {
 				return "Erro: cadastro recusado.";
 			}
-			users.Add(new User { email = email, fbid = fbid, password = q["password"], avatar = q["avatar"], gems = int.Parse(q["gems"]) });
+			users.Add(new User { name = q["username"], email = email, fbid = fbid, password = q["password"], avatar = q["avatar"], gems = int.Parse(q["gems"]) });
 			return "Cadastro feito com sucesso!";
 		}
 		User user = users.Find(u => fbid != null ? u.fbid == fbid : u.email == q["username"] && u.password == q["password"]);
